@@ -62,7 +62,7 @@ public class EnvironmentMgr : MonoBehaviour {
 
     public void SetCurLevelColor()
     {
-        if (RoadMgr.Instance.curRoadIndex > envSets.Count)
+        if (RoadMgr.Instance.curRoadIndex + 1 >= envSets.Count)
         {
             return;
         }

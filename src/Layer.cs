@@ -1,0 +1,4 @@
+public static class Layer
+{
+    public const int Player = 8; //第一个用户层
+}
