@@ -44,7 +44,8 @@ public class Launch : MonoBehaviour
         yield return null;
 
         GoldMgr.Instance.Init();
-        // Skin images are deserialized first, and skin status is loaded a frame later.
+        // The skin table and skin images are deserialized first, and skin status is loaded a frame later.
+        _skinConfig.Deserialize();
         _skinImageConfig.Deserialize();
         yield return null;
         SkinMgr.Instance.LoadSkinStatus();

@@ -248,4 +248,30 @@ public class GameTests
         Assert.DoesNotContain("fater", Output(() => Engine.Frame()));
         Assert.Contains("fater position + (1.00, 2.00, 3.00)", Output(() => Engine.Frame(click: true)));
     }
+
+    [Fact]
+    public void LaunchShowsTheStartScreenOnceLoadedAndFlagsOnlyTheFirstLaunch()
+    {
+        PlayerPrefs.SetInt("Key_GoldCount", 12);
+        PlayerPrefs.SetInt("Key_HistoryMaxLevel", 3);
+        foreach (bool first in new[] { true, false })
+        {
+            SceneManager.LoadScene("game");
+            SkinMgr.Instance.skinStatus = null;
+            Add<SceneControl>();
+            Launch launch = Add<Launch>();
+            launch.sceneStart = new GameObject("start") { activeSelf = false };
+            launch._skinConfig = new SkinConfig { table = Table("SkinConfig") };
+            launch._skinImageConfig = new SkinImageConfig { table = Table("SkinImageConfig") };
+            for (int i = 0; i < 10 && !launch.sceneStart.activeSelf; i++) Engine.Frame();
+            Assert.True(launch.sceneStart.activeSelf);
+            Assert.Equal(5, SkinMgr.Instance.skinStatus.Length);
+            Assert.Equal(first, Launch.isFirstEnterGame);
+        }
+        Assert.Equal(12, GoldMgr.Instance.GetCoin);
+        Assert.Equal(3, SceneControl.Instance.historyMaxLevel);
+        Assert.Equal("Star", Launch.Instance._skinConfig.GetSkinInfo(4).itemName);
+    }
+
+    static TextAsset Table(string name) => new TextAsset(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Data", name + ".csv")));
 }
