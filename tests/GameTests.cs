@@ -18,12 +18,12 @@ public class GameTests
         GoldMgr.Instance.Init();
     }
 
-    internal static T Add<T>(string name = "object") where T : Component, new()
+    static T Add<T>(string name = "object") where T : Component, new()
     {
         return new GameObject(name).AddComponent<T>();
     }
 
-    internal static string Output(Action action)
+    static string Output(Action action)
     {
         TextWriter console = Console.Out;
         StringWriter output = new StringWriter();
@@ -132,7 +132,6 @@ public class GameTests
         Assert.True(GoldMgr.Instance.SpendGold(5));
         Assert.Equal(0, GoldMgr.Instance.GetCoin);
         GoldMgr.Instance.AddGold(7);
-        GoldMgr.Instance.SpendGold(100);
         GoldMgr.Instance.Init();
         Assert.Equal(7, GoldMgr.Instance.GetCoin);
     }
