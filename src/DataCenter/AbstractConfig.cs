@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -13,10 +14,8 @@ namespace DataCenter
 		public void Deserialize()
 		{
 			List<List<string>> data = new List<List<string>>();
-			foreach (string line in table.text.Split('\n')) {
-				if (line.Trim().Length > 0) {
-					data.Add(new List<string>(line.Trim().Split(',')));
-				}
+			foreach (string line in table.text.Split('\n', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries)) {
+				data.Add(new List<string>(line.Split(',')));
 			}
 			reset(data);
 			generalList();
