@@ -9,7 +9,7 @@ public class CameraFollow : MonoBehaviour
     public Transform father; //父物体:场景对象
     Vector3 offsetPos; //期望位置与目标点之间的差值向量
     Vector3 origPos;
-    Quaternion origRotaion;
+    Quaternion origRotation;
 
 	void Awake ()
     {
@@ -25,7 +25,7 @@ public class CameraFollow : MonoBehaviour
         offsetPos = Target.position - transform.position; //第一次的初始化位置
 
         origPos = transform.position;
-        origRotaion = transform.rotation;
+        origRotation = transform.rotation;
     }
 	
 	// Update is called once per frame
@@ -50,7 +50,7 @@ public class CameraFollow : MonoBehaviour
         // per step: 0.02 moves it 2% closer.
         transform.position = Vector3.Lerp(transform.position, v3, Time.deltaTime);
 
-        if(global::player. Instance .state == PlayerState.Idle)
+        if(global::player.Instance.state == PlayerState.Idle)
         {
             StaticScene();
         }
