@@ -33,8 +33,7 @@ public class CenterPillar : MonoBehaviour
         {
             // Speed is in degrees per second around y. At -80 the pillar turns once every 4.5 s,
             // and it only turns while playing.
-            Vector3 tmpSpeed = new Vector3(0, speed * Time.deltaTime, 0);
-            transform.Rotate(tmpSpeed);
+            transform.Rotate(new Vector3(0, speed * Time.deltaTime, 0));
         }
     }
 
