@@ -22,10 +22,10 @@ public class SkinItemInfo
 		{
 			index = int.Parse(list[0]),
 			price = int.Parse(list[1]),
-			itemName = (list[2]),
-			itemIcon = (list[3]),
-			skinType = (SkinType)(int.Parse(list[4])),
-			levelIndex = (int.Parse(list[5])),
+			itemName = list[2],
+			itemIcon = list[3],
+			skinType = (SkinType)int.Parse(list[4]),
+			levelIndex = int.Parse(list[5]),
 		};
 	}
 }
