@@ -62,7 +62,7 @@ class Program
             spawner.spawnObject.SetActive(false);
             spawner.spawnObject.AddComponent<JewelTrigger>().mode = Child("Model", spawner.spawnObject, -2);
         }
-        road.AddComponent<JwewlRoadMgr>();
+        road.AddComponent<JewelRoadMgr>();
         Obstacle obstacle = Child("Obstacle", pillar, -4).AddComponent<Obstacle>();
         GameObject exit = Child("ExitGameDlg", root);
         exit.SetActive(false);

@@ -179,7 +179,7 @@ public class GameTests
             spawner.transform.SetParent(road.transform);
             spawner.spawnObject = jewels[i] = new GameObject("jewels") { activeSelf = false };
         }
-        road.AddComponent<JwewlRoadMgr>();
+        road.AddComponent<JewelRoadMgr>();
         Assert.Single(jewels, j => j.activeSelf);
     }
 

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class JwewlRoadMgr : MonoBehaviour
+public class JewelRoadMgr : MonoBehaviour
 {
     void Awake ()
     {
